@@ -1,0 +1,7 @@
+namespace Torlavex.AppBase.Microsoft
+{
+    public class MicrosoftStoreRatingOptions
+    {
+        public string Url { get; set; }
+    }
+}

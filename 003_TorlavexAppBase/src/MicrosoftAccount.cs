@@ -1,0 +1,24 @@
+using System;
+using System.Threading.Tasks;
+using Torlavex.AppBase.Account.Impls;
+using Torlavex.Models.App;
+
+namespace Torlavex.AppBase
+{
+    internal partial class MicrosoftAccount : AccountBase
+    {
+        public override bool KeepLogin => true;
+        private Windows.System.User _msUser;
+
+        public override async Task<User> UpdateUserAsync(User user)
+        {
+            var msUser = await LoginAsync();
+            return msUser;
+        }
+
+        public override Task LogoutAsync()
+        {
+            return Task.CompletedTask;
+        }
+    }
+}

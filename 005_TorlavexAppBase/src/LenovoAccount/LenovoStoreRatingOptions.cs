@@ -1,0 +1,7 @@
+namespace Torlavex.AppBase.LenovoAccount
+{
+    public class LenovoStoreRatingOptions
+    {
+        public string Url { get; set; }
+    }
+}

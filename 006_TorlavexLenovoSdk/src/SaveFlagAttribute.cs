@@ -1,0 +1,8 @@
+using System;
+
+namespace Torlavex.LenovoSdk
+{
+    class SaveFlagAttribute : Attribute
+    {
+    }
+}

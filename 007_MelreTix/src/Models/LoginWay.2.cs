@@ -1,0 +1,9 @@
+namespace MelreTix.Models
+{
+    public enum LoginWay
+    {
+        Wechat,
+        Alipay,
+        Microsoft,
+    }
+}
