@@ -23,7 +23,7 @@ namespace RalreVo.Models
                 return;
             using (var proces = new Process())
             {
-                proces.StartInfo = new ProcessStartInfo(url);
+                proces.StartInfo = new ProcessStartInfo(url) { UseShellExecute = true };
                 proces.Start();
             }
         }
@@ -74,7 +74,7 @@ namespace RalreVo.Models
             var lastProtocolHash = Settings.Default.ProtocolHash;
             using (var webClient = new HttpWebClient())
             {
-                using (var algorithm = HashAlgorithm.Create())
+                using (var algorithm = SHA1.Create())
                 {
                     var policybytes = webClient.DownloadData(CommonHelper.CurrentPackage.PolicyUrl);
                     var protoclbytes = webClient.DownloadData(CommonHelper.CurrentPackage.ProtocolUrl);

@@ -43,9 +43,9 @@ namespace RalreVo.ViewModels
         }
 
         /// <summary>
-        /// The complaint entry is hidden only for the MS channel.
+        /// The complaint entry is hidden only for the MicrosoftStore channel.
         /// </summary>
-        public bool ShowComplaint => CommonHelper.CurrentChannel != PackageChannel.MS;
+        public bool ShowComplaint => CommonHelper.CurrentChannel != PackageChannel.MicrosoftStore;
 
         public AboutUsViewModel()
         {
