@@ -439,7 +439,7 @@ namespace MelreTix
 
                 if (statusCode == 0 && !string.IsNullOrEmpty(CurrentUser.AccessToken))
                 {
-                    HtttpWebClient http = new HtttpWebClient();
+                    HttpWebClient http = new HttpWebClient();
                     // The token from the callback authenticates this request through a header.
                     http.Headers.Add("token", CurrentUser.AccessToken);
                     http.Headers.Add("realm", "pcapp.lenovomm.com");

@@ -45,7 +45,7 @@ namespace MelreTix.Models
         /// <returns></returns>
 		public static Task<bool> GetUserInfoAsync()
 		{
-			// Runs on a thread-pool thread because HtttpWebClient.Post works through out
+			// Runs on a thread-pool thread because HttpWebClient.Post works through out
 			// parameters. It resolves to true only when the server confirms the user; every other
 			// path clears CurrentUser and resolves to false.
 			return Task.Run(() =>
@@ -68,7 +68,7 @@ namespace MelreTix.Models
 					// NullValueHandling.Ignore drops fields that this call leaves unset, such as
 					// total_fee and functionIds, from the body.
 					var jsonStr = JsonConvert.SerializeObject(lantanexRequestInfo, serializerSettings);
-					using var webClient = new HtttpWebClient();
+					using var webClient = new HttpWebClient();
 					// Post returning false means a transport failure with ex set. Returning true
 					// only means a body arrived, and that body still has to pass IsResultOK.
 					if (webClient.Post(GetUserInfoUrl, jsonStr, out string result, out Exception ex))
@@ -126,7 +126,7 @@ namespace MelreTix.Models
                 };
                 var serializerSettings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore };
                 var jsonStr = JsonConvert.SerializeObject(lantanexRequestInfo, serializerSettings);
-                using var webClient = new HtttpWebClient();
+                using var webClient = new HttpWebClient();
                 if (webClient.Post(GetPriceUrl, jsonStr, out string priceResult, out Exception ex))
                 {
                     if (IsResultOK(priceResult))
@@ -260,7 +260,7 @@ namespace MelreTix.Models
 					//支持联想数字钱包
 					string channelSuffix = OrderHelper.GetChannelSuffix();
 					LyHelper.LYSDKGetToken();
-					var client = new HtttpWebClient();
+					var client = new HttpWebClient();
 					// partnerOrder is the local time to the millisecond (17 digits) followed by a
 					// random number from 1000 to 9998, giving a 21-character id.
 					var createPaymentModel = new CreatePaymentModel
@@ -312,7 +312,7 @@ namespace MelreTix.Models
 
 					var serializerSettings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore };
 					var jsonStr = JsonConvert.SerializeObject(lantanexRequestInfo, serializerSettings);
-					using var webClient = new HtttpWebClient();
+					using var webClient = new HttpWebClient();
 					if (webClient.Post(url, jsonStr, out string result, out Exception ex))
 					{
 						if (IsResultOK(result))
@@ -405,7 +405,7 @@ namespace MelreTix.Models
 				NullValueHandling = NullValueHandling.Ignore
 			};
 			var jsonStr = JsonConvert.SerializeObject(lantanexRequestInfo, serializerSettings);
-			using var webClient = new HtttpWebClient();
+			using var webClient = new HttpWebClient();
 			if (webClient.Post(CancellationUrl, jsonStr, out string result, out Exception ex))
 			{
 				if (!IsResultOK(result))

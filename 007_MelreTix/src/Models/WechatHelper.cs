@@ -28,7 +28,7 @@ namespace MelreTix.Models
 			{
 				var url = string.Format(LoginAUTHUrl, CommonHelper.CurrentPackage.WechatAppID, CommonHelper.CurrentPackage.WechatAuthKey, authCode);
 
-				using var webClient = new HtttpWebClient();
+				using var webClient = new HttpWebClient();
 				if (webClient.Get(url, out string result, out Exception ex))
 				{
                     var jsonObj = JObject.Parse(result);
