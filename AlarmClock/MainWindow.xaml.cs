@@ -1,5 +1,6 @@
 using System.Windows;
 using RalreVo;
+using Torlavex.AppBase;
 
 namespace AlarmClock
 {
@@ -16,5 +17,7 @@ namespace AlarmClock
         private void ContactUs_Click(object sender, RoutedEventArgs e) => CommonHelper.ShowContactUsView();
 
         private void Complaint_Click(object sender, RoutedEventArgs e) => CommonHelper.ShowComplaintView();
+
+        private void Rating_Click(object sender, RoutedEventArgs e) => AppManager.Current.OpenRatingWindow();
     }
 }

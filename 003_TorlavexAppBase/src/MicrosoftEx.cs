@@ -1,6 +1,7 @@
 using Torlavex.AppBase.Account;
 using Torlavex.AppBase.Account.Impls;
 using Torlavex.AppBase.Microsoft;
+using Torlavex.AppBase.Pay;
 using Torlavex.Models.App;
 
 namespace Torlavex.AppBase

@@ -178,7 +178,7 @@ namespace Torlavex.AppBase.Microsoft
                 hwnd = new WindowInteropHelper(parentWindow).EnsureHandle();
             }
 
-            ((IInitializeWithWindow)(object)storeContext).Initialize(hwnd);
+            WinRT.Interop.InitializeWithWindow.Initialize(storeContext, hwnd);
         }
     }
 }

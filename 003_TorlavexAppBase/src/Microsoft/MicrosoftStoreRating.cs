@@ -22,7 +22,7 @@ namespace Torlavex.AppBase.Microsoft
             {
                 using (var p = new Process())
                 {
-                    p.StartInfo = new ProcessStartInfo(Options.Url);
+                    p.StartInfo = new ProcessStartInfo(Options.Url) { UseShellExecute = true };
                     p.Start();
                 }
             }

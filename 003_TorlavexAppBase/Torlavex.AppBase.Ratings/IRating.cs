@@ -1,0 +1,7 @@
+namespace Torlavex.AppBase.Ratings
+{
+    public interface IRating
+    {
+        void OpenRatingWindow();
+    }
+}
