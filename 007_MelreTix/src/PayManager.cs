@@ -70,6 +70,10 @@ namespace MelreTix
         /// 用于给研发部和统计部发送统计信息的账号注销状态方法
         /// </summary>
         public static Func<bool> CancelAccountFunc { get; set; }
+        /// <summary>
+        /// 购买来源：打开Vip窗口的位置，由打开者设置
+        /// </summary>
+        public static string SourceName { get; set; }
         #endregion
 
         #region 公开事件

@@ -212,5 +212,14 @@ namespace RalreVo.Models
         [Description("UptoDown")] UptoDown,
         [Description("Soft32")] Soft32,
         [Description("测试专用")] SpecialTest,
+        Free,
+        Plus,
+        Pro,
+        Beta,
+        Tieba,
+        VIP,
+        VPN,
+        TencentVideo,
+        Ime,
     }
 }

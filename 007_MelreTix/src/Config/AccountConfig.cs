@@ -82,6 +82,18 @@ namespace MelreTix.Config
             }
             return goodsIDs.ToArray();
         }
+
+        //微软试用续费商品ID
+        public static string[] GetRetentionGoodsIDTrialMicrosoft()
+        {
+            switch (PackageChannel)
+            {
+                case PublishPlatform.MicrosoftStore:
+                    return GetRetentionGoodsID();
+                default:
+                    return new string[0];
+            }
+        }
     }
 
 }

@@ -39,6 +39,7 @@ namespace MelreTix.Models
 		/// </summary>
 		public static string CreatePaymentUrl = "https://pay.vendorapps.example/appPay/api/lenovo/order/trade";
         public const string CancellationUrl = "https://pay.vendorapps.example/appPay/api/user/info/theCancellation";
+        public const string LogUploadingURL = "https://appother.camoryapps.example/appOther/api/spleeter/audioseparation/uploadData";
         /// <summary>
         /// 获取用户信息
         /// </summary>
@@ -391,6 +392,49 @@ namespace MelreTix.Models
 			settings.Save();
 		}
 
+        /// <summary>
+        /// 上传修改痕迹
+        /// </summary>
+        public static Task<bool> UploadInfo(string operationalStyle,string textdata="null",string originalur="null",string changeurl="null",string originafileName="null",string auditStatus="")
+        {
+            return Task.Run(() =>
+            {
+                var info = new LantanexRequestInfo
+                {
+                   
+                };
+                var settings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore };
+
+                var userInfo = new BehaviorRecordInfo()
+                {
+                    UserId=PayManager.CurrentUser.UserID,
+                    OperatingTime = DateTime.Now.ToString(),
+                    InternalNetwork="",//内网IP
+                    PublicNetwork="",//外网IP
+                    DeviceIdentifier="",
+                    TextContent=textdata,//修改后的文字
+                    SubsequentActions= operationalStyle,
+                    AuditStatus=auditStatus
+                };
+              
+           
+                info.textData = JsonConvert.SerializeObject(userInfo, settings);
+                info.originalImgUrl = originalur;
+                info.changeImgUrl = changeurl;
+                info.fileName = originafileName;
+                var jsonInfo = JsonConvert.SerializeObject(info, settings);
+                using (var client = new HttpWebClient())
+                {
+                    if (client.Post(LogUploadingURL, jsonInfo, out string result, out Exception ex))
+                    {
+                        return IsResultOK(result);
+                    }
+                   
+                    PayManager.RaiseReportExcetionEvent(ex);
+                }
+                return false;
+            });
+        }
 		/// <summary>
 		/// 注销账号
 		/// </summary>
@@ -422,7 +466,7 @@ namespace MelreTix.Models
 		/// </summary>
 		/// <param name="result"></param>
 		/// <returns></returns>
-		private static bool IsResultOK(string result)
+		internal static bool IsResultOK(string result)
 		{
 			// Empty or whitespace bodies fail. Any other body must parse as JSON; malformed text
 			// makes JObject.Parse throw.

@@ -8,5 +8,6 @@ namespace MelreTix.Models
         Fail, //未登录
         Loading, //正在登录
         Success, //登录成功
+        Waiting,
     }
 }

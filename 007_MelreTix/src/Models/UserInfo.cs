@@ -2,7 +2,6 @@
  * Holds the signed-in user's state as exposed by PayManager.CurrentUser. The setters are internal,
  * so only code in this assembly can change it.
  */
-using Torlavex.AppBase.Account.Media;
 using System.Windows.Controls;
 
 namespace MelreTix.Models

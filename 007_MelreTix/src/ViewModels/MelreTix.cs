@@ -43,6 +43,7 @@ namespace MelreTix.ViewModels
     using System.Threading.Tasks;
     using System.Windows.Media;
     using System.Windows.Threading;
+    using VipType = Torlavex.Models.App.VipType;
 
     public class NewBuyVipViewModel : GoodsWindowVm
     {
@@ -287,7 +288,6 @@ namespace MelreTix.ViewModels
     using Torlavex.AppBase;
     using Torlavex.AppBase.Pay;
     using Torlavex.Models.App;
-    using MelreTix.Datas;
     using MelreTix.Models;
     using TorlaVexTools.Mvvm;
     using QRCoder;
@@ -428,7 +428,6 @@ namespace MelreTix.ViewModels
 namespace MelreTix.ViewModels
 {
     using RalreVo;
-    using MelreTix.Datas;
     using MelreTix.Models;
     using TorlaVexTools.Mvvm;
     using System.Collections.Generic;
@@ -495,7 +494,6 @@ namespace MelreTix.ViewModels
 
 namespace MelreTix.Utils
 {
-    using MelreTix.Datas;
     using System;
     using System.Collections.Generic;
     using System.Windows;
@@ -741,6 +739,30 @@ namespace MelreTix.Properties {
             }
             set {
                 this["LoginWay"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string StartupDiscountShownDate {
+            get {
+                return ((string)(this["StartupDiscountShownDate"]));
+            }
+            set {
+                this["StartupDiscountShownDate"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool StartupDiscountDontShowAgain {
+            get {
+                return ((bool)(this["StartupDiscountDontShowAgain"]));
+            }
+            set {
+                this["StartupDiscountDontShowAgain"] = value;
             }
         }
     }

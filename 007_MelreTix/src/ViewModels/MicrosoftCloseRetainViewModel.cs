@@ -15,7 +15,6 @@ using TorlaVexTools.Mvvm;
 using AlarmClock.AnalysisReport;
 using System.Threading.Tasks;
 using System.Linq;
-using HandyControl.Tools.Extension;
 using MelreTix.Models;
 using MelreTix.Models.Json;
 using MelreTix.Utils;

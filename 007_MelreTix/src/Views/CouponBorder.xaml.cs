@@ -4,7 +4,6 @@
  */
 using System.Windows.Controls;
 using MelreTix.Models.Json;
-using HandyControl.Tools.Extension;
 using MelreTix.ViewModels;
 using MelreTix.Utils;
 

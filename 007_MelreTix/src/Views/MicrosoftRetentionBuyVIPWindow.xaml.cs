@@ -1,6 +1,6 @@
 /*
  * Hosts the retention purchase window: the constructor loads the XAML, then binds a new
- * MicrosoftRetentionBuyVIPVm as the data context.
+ * MicrosoftCloseRetainViewModel as the data context.
  */
 using Torlavex.AppBase;
 using Torlavex.AppBase.Account;
@@ -17,12 +17,12 @@ namespace MelreTix.Views
     /// </summary>
     public partial class MicrosoftRetentionBuyVIPWindow : Window
     {
-        MicrosoftRetentionBuyVIPVm viewModel;
+        MicrosoftCloseRetainViewModel viewModel;
         public MicrosoftRetentionBuyVIPWindow()
         {
             InitializeComponent();
             // Each window gets its own view model, held in this field for the window's lifetime.
-            viewModel = new MicrosoftRetentionBuyVIPVm();
+            viewModel = new MicrosoftCloseRetainViewModel();
             this.DataContext = viewModel;
         }
     }

@@ -3,7 +3,6 @@
  * item, and replaces wheel scrolling with fixed half-item steps. It also shows the countdown only
  * off macOS and lets a left-button press drag the window.
  */
-using TorlaVexTools.Common;
 using QRCoder;
 using System;
 using System.Windows;
@@ -12,11 +11,8 @@ using System.Windows.Media;
 using System.Windows.Input;
 using Torlavex.AppBase;
 using Torlavex.UI;
-using TorlaVexTools.Droplets.Qr;
-using Microsoft.Web.WebView2.Core;
 using Windows.UI.Core;
 using Torlavex.AppBase.Account;
-using Torlavex.Models.Pay2;
 using TorlaVexTools;
 
 namespace MelreTix.Views

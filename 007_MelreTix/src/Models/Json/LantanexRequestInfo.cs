@@ -97,6 +97,13 @@ namespace MelreTix.Models.Json
         /// 会员商品ID
         /// </summary>
         public string[] functionIds;
+        public string fileName;
+        public string geo;
+        public string lanIp;
+        public string textData;
+        public string changeImgUrl;
+        public string originalImgUrl;
+        public string suffix;
         /// <summary>
         /// 头部信息
         /// </summary>

@@ -1,9 +1,0 @@
-namespace MelreTix.Models
-{
-    public enum LoginStatus
-    {
-        Fail,
-        Waiting,
-        Success,
-    }
-}

@@ -1,9 +1,0 @@
-namespace MelreTix.Models
-{
-    public enum LoginWay
-    {
-        Wechat,
-        Alipay,
-        Microsoft,
-    }
-}

@@ -1,9 +1,0 @@
-namespace MelreTix.Models
-{
-    public enum PayWay
-    {
-        Wechat,
-        Alipay,
-        Microsoft,
-    }
-}
