@@ -1,10 +1,16 @@
 using System.IO;
 using System.Windows;
 using System.Windows.Interop;
+using AlarmClock.AnalysisReport;
+using MelreTix;
+using MelreTix.Config;
+using MelreTix.Models;
+using MelreTix.Views;
 using RalreVo;
 using RalreVo.Models;
 using Torlavex.AppBase;
 using Torlavex.AppBase.Account;
+using Torlavex.Common.TorlavexDev;
 using Torlavex.Models.App;
 
 namespace AlarmClock
@@ -18,8 +24,10 @@ namespace AlarmClock
         {
             base.OnStartup(e);
 
-            CommonHelper.Initialize("AlarmClock", ToPackageChannel(StartConfig.PackageChannel));
+            var channel = ToPackageChannel(AccountConfig.PackageChannel);
+            CommonHelper.Initialize("AlarmClock", channel);
             SetUpAppManager();
+            SetUpPayManager(channel);
 
             // The shared dialogs take the main window as their owner, which needs a handle before it shows.
             var window = new MainWindow();
@@ -31,11 +39,12 @@ namespace AlarmClock
                 Shutdown();
                 return;
             }
-            if (StartConfig.PackageChannel == PublishPlatform.LenovoStore)
+            if (AccountConfig.PackageChannel == PublishPlatform.LenovoStore)
             {
                 _ = AppManager.Current.Account.TryAutoLoginWithCacheOrLenovoDeviceAsync();
             }
             window.Show();
+            StartupDiscountView.ShowIfNeeded();
         }
 
         private static PackageChannel ToPackageChannel(PublishPlatform platform)
@@ -54,13 +63,14 @@ namespace AlarmClock
         private static void SetUpAppManager()
         {
             var app = AppManager.Current;
-            app.AppInfo.Platform = StartConfig.PackageChannel;
+            app.AppInfo.Platform = AccountConfig.PackageChannel;
             app.ServerAppConfig.Address = "https://pay.vendorapps.example/";
-            app.ServerAppConfig.AuthKey = StartConfig.AuthKey;
-            app.ServerAppConfig.PackageName = StartConfig.PackageName;
+            app.ServerAppConfig.AuthKey = AccountConfig.AuthKey;
+            app.ServerAppConfig.PackageName = AccountConfig.PackageName;
             app.Analysis.StoreFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "AlarmClock", "analytics.jsonl");
+            app.Payment.RegisterGoodsWindow(() => new NewBuyVipView());
 
-            switch (StartConfig.PackageChannel)
+            switch (AccountConfig.PackageChannel)
             {
                 case PublishPlatform.MicrosoftStore:
                     app.Account.RegisterMicrosoftAccount();
@@ -71,9 +81,9 @@ namespace AlarmClock
                 case PublishPlatform.LenovoStore:
                     InitFunction<LenovoAccountOptions> lenovo = options =>
                     {
-                        options.ApiConfig.AppId = StartConfig.LenovoAppId;
-                        options.ApiConfig.MchId = StartConfig.LenovoMchId;
-                        options.ApiConfig.PrivateKey = StartConfig.LenovoPrivateKey;
+                        options.ApiConfig.AppId = AccountConfig.lenovoAppId;
+                        options.ApiConfig.MchId = AccountConfig.lenovoMchId;
+                        options.ApiConfig.PrivateKey = AccountConfig.lenovoPrivateKey;
                     };
                     app.Account.RegisterLenovoDeviceAccount(lenovo);
                     app.Account.RegisterLenovoAccount(lenovo);
@@ -83,6 +93,27 @@ namespace AlarmClock
                     app.RegisterLenovoStoreRating(options => options.Url = CommonHelper.CurrentPackage.OfficialUrl);
                     break;
             }
+        }
+
+        private static void SetUpPayManager(PackageChannel channel)
+        {
+            PayManager.InitializeDefaultUIActions();
+            PayManager.ShowBuyVipAction = () => _ = PayManager.ShowBuyVipAsync(false);
+            PayManager.CancelAccountFunc = () =>
+            {
+                if (new CancelAccountView().ShowDialog() != true)
+                    return false;
+                LantanexHelper.CancelAccount();
+                return true;
+            };
+            PayManager.ReportPayResult += result => AnalysisReportHelper.Report_OpenVIP();
+            PayManager.ReportExcetion += exception => Logger.Error(exception);
+
+            LantanexHelper.ReadLoginInfo();
+            if (channel == PackageChannel.MicrosoftStore)
+                PayManager.CurrentUser.LoginWay = LoginWay.Microsoft;
+            else if (channel == PackageChannel.LenovoLY)
+                PayManager.CurrentUser.LoginWay = LoginWay.LenovoLY;
         }
     }
 }

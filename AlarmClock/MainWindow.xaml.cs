@@ -1,4 +1,7 @@
 using System.Windows;
+using AlarmClock.AnalysisReport;
+using MelreTix;
+using MelreTix.Views;
 using RalreVo;
 using Torlavex.AppBase;
 
@@ -13,6 +16,31 @@ namespace AlarmClock
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// A button that opens a VIP window names itself as the purchase's source.
+        /// </summary>
+        private static string AccessVip(string sourceName)
+        {
+            PayManager.SourceName = sourceName;
+            AnalysisReportHelper.Report_AccessVip(sourceName);
+            return sourceName;
+        }
+
+        private async void BuyVip_Click(object sender, RoutedEventArgs e)
+        {
+            AccessVip("MainWindow_BuyVip");
+            await PayManager.ShowBuyVipAsync(true);
+        }
+
+        private void GoodsWindow_Click(object sender, RoutedEventArgs e)
+        {
+            AppManager.Current.Payment.OpenGoodsWindow(this, AccessVip("MainWindow_VipPlans"));
+        }
+
+        private async void UserInfo_Click(object sender, RoutedEventArgs e) => await PayManager.ShowUserInfoAsync();
+
+        private void NewUserInfo_Click(object sender, RoutedEventArgs e) => new NewUserInfoView { Owner = this }.ShowDialog();
 
         private void ContactUs_Click(object sender, RoutedEventArgs e) => CommonHelper.ShowContactUsView();
 

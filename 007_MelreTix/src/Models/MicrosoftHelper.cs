@@ -207,8 +207,7 @@ namespace MelreTix.Models
                 var proc = Process.GetCurrentProcess();
                 try
                 {
-                    IInitializeWithWindow iw = (IInitializeWithWindow)(object)MicrosoftHelper.storeContext;
-                    iw.Initialize(proc.MainWindowHandle);
+                    WinRT.Interop.InitializeWithWindow.Initialize(MicrosoftHelper.storeContext, proc.MainWindowHandle);
                 }
                 finally { proc?.Dispose(); }
 

@@ -292,9 +292,11 @@ namespace MelreTix.ViewModels
     using TorlaVexTools.Mvvm;
     using QRCoder;
     using QRCoder.Xaml;
+    using System;
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Media;
+    using System.Windows.Threading;
 
     public class QRCodePayViewModel : GoodsWindowVm
     {
@@ -324,14 +326,17 @@ namespace MelreTix.ViewModels
         }
         private async void SwitchToWechat()
         {
+             IsWechat = true;
              LoadQrcodeAsync();
         }
         private async void SwitchToAlipay()
         {
+            IsWechat = false;
             LoadQrcodeAsync();
         }
         protected override async Task LoadQrcodeAsync()
         {
+            var made = false;
             if (AppManager.Current.Account.IsLogin)
             {
                 if (IsQrcodePayMode && !string.IsNullOrWhiteSpace(SelectedGoods?.Id))
@@ -350,6 +355,7 @@ namespace MelreTix.ViewModels
                             PayType = SelectedPayTypeInfo.PayType,
                         }, Window);
                         QrcodeImage = orderInfo.QrcodeImage;
+                        made = QrcodeImage != null;
                     }
                     catch
                     {
@@ -361,10 +367,59 @@ namespace MelreTix.ViewModels
                 }
 
             }
+
+            // Without a Torlavex order (PayManager's case), the code comes from the payment server for
+            // PayManager.SelectedVipProduct.
+            if (!made)
+            {
+                var payWay = IsLY ? Models.PayWay.LenovoLY : IsWechat ? Models.PayWay.Wechat : Models.PayWay.Alipay;
+                QrcodeImage = CreateQRCode(await GetPayUrlAsync(payWay));
+                WaitForVip(payWay);
+            }
         }
         protected override async Task LoadGoodsAsync()
         {
+            Window.Closed += (s, e) =>
+            {
+                payCheckTimer?.Stop();
+                payCheckTimer = null;
+            };
+            await LoadQrcodeAsync();
+        }
 
+        private DispatcherTimer payCheckTimer;
+
+        /// <summary>
+        /// While the code shows, checks the user every few seconds; once VIP, reports the payment and closes.
+        /// </summary>
+        private void WaitForVip(Models.PayWay payWay)
+        {
+            payCheckTimer?.Stop();
+            var product = PayManager.SelectedVipProduct;
+            var codeOrderNo = orderNo;
+            payCheckTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(3) };
+            payCheckTimer.Tick += async (s, e) =>
+            {
+                var timer = (DispatcherTimer)s;
+                timer.Stop();
+                if (await LantanexHelper.GetUserInfoAsync() && PayManager.CurrentUser.IsVip)
+                {
+                    PayManager.RaiseReportPayResultEvent(new PayResult
+                    {
+                        VipType = product.VipType,
+                        Price = product.Price,
+                        Unit = product.Unit,
+                        OrderNo = codeOrderNo,
+                        PayWay = payWay,
+                    });
+                    this.Window?.Close();
+                }
+                else if (timer == payCheckTimer)
+                {
+                    timer.Start();
+                }
+            };
+            payCheckTimer.Start();
         }
         private async void SwitchToLY()
         {

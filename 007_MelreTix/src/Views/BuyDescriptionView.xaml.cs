@@ -10,6 +10,11 @@ namespace MelreTix.Views
 {
     public partial class BuyDescriptionView : Window
     {
+        public BuyDescriptionView()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDown(e);

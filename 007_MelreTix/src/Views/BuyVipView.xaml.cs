@@ -7,6 +7,7 @@ using Torlavex.Models.App;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using TorlaVexTools.Mvvm;
 
 namespace MelreTix.Views
 {
@@ -19,6 +20,7 @@ namespace MelreTix.Views
             // The XAML must declare at least one merged dictionary, because index 0 is replaced
             // with PayManager.LanguageDic.
             Resources.MergedDictionaries[0] = PayManager.LanguageDic;
+            Loaded += ((ViewModelBase)DataContext).Loaded;
         }
 
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)

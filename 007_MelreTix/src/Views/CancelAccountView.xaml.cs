@@ -10,6 +10,11 @@ namespace MelreTix.Views
 {
     public partial class CancelAccountView : Window
     {
+        public CancelAccountView()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDown(e);
@@ -32,6 +37,11 @@ namespace MelreTix.Views
         private void CloseConfirmDialog(object sender, RoutedEventArgs e)
         {
             this.confirmDialog.Visibility = Visibility.Collapsed;
+        }
+
+        private void Confirm_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
         }
     }
 }

@@ -3,11 +3,18 @@
  */
 using System.Windows;
 using System.Windows.Input;
+using TorlaVexTools.Mvvm;
 
 namespace MelreTix.Views
 {
     public partial class MicrosoftLoginView : Window
     {
+        public MicrosoftLoginView()
+        {
+            InitializeComponent();
+            Loaded += ((ViewModelBase)DataContext).Loaded;
+        }
+
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDown(e);
