@@ -19,19 +19,8 @@ namespace TorlaVexTools.Web
         /// </summary>
         public bool Post(string url, string body, out string result, out Exception ex)
         {
-            try
-            {
-                Headers[HttpRequestHeader.ContentType] = "application/json";
-                result = UploadString(url, "POST", body);
-                ex = null;
-                return true;
-            }
-            catch (Exception e)
-            {
-                result = null;
-                ex = e;
-                return false;
-            }
+            Headers[HttpRequestHeader.ContentType] = "application/json";
+            return Request(() => UploadString(url, "POST", body), out result, out ex);
         }
 
         /// <summary>
@@ -39,9 +28,14 @@ namespace TorlaVexTools.Web
         /// </summary>
         public bool Get(string url, out string result, out Exception ex)
         {
+            return Request(() => DownloadString(url), out result, out ex);
+        }
+
+        private static bool Request(Func<string> request, out string result, out Exception ex)
+        {
             try
             {
-                result = DownloadString(url);
+                result = request();
                 ex = null;
                 return true;
             }
