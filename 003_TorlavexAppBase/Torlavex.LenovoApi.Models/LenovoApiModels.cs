@@ -19,7 +19,6 @@ namespace Torlavex.LenovoApi.Models
     {
         public bool IsOk { get; set; }
         public T Data { get; set; }
-        public string SourceContent { get; set; }
     }
 
     public class LenovoApiUserInfo

@@ -39,12 +39,10 @@ namespace Torlavex.LenovoApi
                 {
                     client.Headers.Add("token", @params.Token);
                     client.Headers.Add("realm", "pcapp.lenovomm.com");
-                    if (!client.Post(GetLenovoIdUrl, JsonConvert.SerializeObject(parameters), out string content, out Exception ex))
+                    if (!client.Post(GetLenovoIdUrl, JsonConvert.SerializeObject(parameters), out string content, out _))
                     {
-                        result.SourceContent = ex.ToString();
                         return result;
                     }
-                    result.SourceContent = content;
                     try
                     {
                         var lenovoId = JObject.Parse(content)["data"]?.ToString();
