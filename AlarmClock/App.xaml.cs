@@ -43,6 +43,10 @@ namespace AlarmClock
             {
                 _ = AppManager.Current.Account.TryAutoLoginWithCacheOrLenovoDeviceAsync();
             }
+            else if (AccountConfig.PackageChannel == PublishPlatform.MicrosoftStore)
+            {
+                _ = AppManager.Current.Account.LoginByCacheAsync();
+            }
             window.Show();
             StartupDiscountView.ShowIfNeeded();
         }
@@ -93,6 +97,11 @@ namespace AlarmClock
                     app.RegisterLenovoStoreRating(options => options.Url = CommonHelper.CurrentPackage.OfficialUrl);
                     break;
             }
+            if (AccountConfig.PackageChannel != PublishPlatform.MicrosoftStore)
+            {
+                app.Payment.RegisterWindowPay(PayType.微信, new LantanexPay());
+                app.Payment.SetGoodsSourceFromPayType(PayType.微信);
+            }
         }
 
         private static void SetUpPayManager(PackageChannel channel)
@@ -112,8 +121,6 @@ namespace AlarmClock
             LantanexHelper.ReadLoginInfo();
             if (channel == PackageChannel.MicrosoftStore)
                 PayManager.CurrentUser.LoginWay = LoginWay.Microsoft;
-            else if (channel == PackageChannel.LenovoLY)
-                PayManager.CurrentUser.LoginWay = LoginWay.LenovoLY;
         }
     }
 }
