@@ -15,7 +15,7 @@ namespace Torlavex.AppBase
     {
         /// <summary>
         /// Finds the signed-in Windows user (a locally authenticated local user) and logs in with the account
-        /// server by its account name; null when Windows has no such user.
+        /// server by its NonRoamableId; null when Windows has no such user.
         /// </summary>
         public override async Task<Torlavex.Models.App.User> LoginAsync(Window parentWindow = null)
         {
@@ -25,8 +25,8 @@ namespace Torlavex.AppBase
             {
                 return null;
             }
-            var accountName = await msUser.GetPropertyAsync(KnownUserProperties.AccountName) as string;
-            if (string.IsNullOrWhiteSpace(accountName))
+            var nonRoamableId = msUser.NonRoamableId;
+            if (string.IsNullOrWhiteSpace(nonRoamableId))
             {
                 return null;
             }
@@ -35,14 +35,14 @@ namespace Torlavex.AppBase
             var result = await ServerApiHelper.LoginByIdAsync(new LoginByIdParams
             {
                 LoginPlatform = AccountType.Microsoft.GetLoginPlatformString(),
-                OpenId = accountName
+                OpenId = nonRoamableId
             }, AppManager.Current.ServerAppConfig);
             if (!result.IsOk || result.Data == null)
             {
                 throw new LoginException(result.SourceContent);
             }
             var user = UserHelper.ApiUserInfo2AccountUser(result.Data);
-            user.LoginId = accountName;
+            user.LoginId = nonRoamableId;
             user.AccountType = AccountType.Microsoft;
             return user;
         }
