@@ -17,7 +17,7 @@ namespace Torlavex.LenovoSdk.Native
         /// <param name="login_listener">登录成功的回调函数</param>
         /// <param name="logout_listener">登出成功的回调函数</param>
         /// <returns>参考: <seealso cref="Torlavex.LenovoSdk.Native.ApiResult"/></returns>
-        [DllImport(SDKFileName)]
+        [DllImport(SDKFileName, CallingConvention = CallingConvention.Cdecl)]
         public static extern int LYSDK_LidInit([In] string appInfo,
                                                [In] Torlavex.LenovoSdk.Native.LYSDK_LOGIN_CALLBACK login_listener,
                                                [In] Torlavex.LenovoSdk.Native.LYSDK_LOGOUT_CALLBACK logout_listener);
@@ -31,7 +31,7 @@ namespace Torlavex.LenovoSdk.Native
         /// <param name="loginInfo">UTF-8格式的字符串，存储json格式的登录账号信息，参见1.5. 登录账号信息。存储内容至少为证书的长度，最大显示为4096个字符</param>
         /// <param name="bufLen">缓冲区大小，视账户信息证书长度而定，建议至少为4096个字符</param>
         /// <returns>参考: <seealso cref="ApiResult"/></returns>
-        [DllImport(SDKFileName)]
+        [DllImport(SDKFileName, CallingConvention = CallingConvention.Cdecl)]
         public static extern int LYSDK_LidGetLoginStatus([Out] StringBuilder loginInfo, [In] int bufLen);
 
         /// <summary> 弹出登录界面，指定登录界面的父窗体 </summary>
