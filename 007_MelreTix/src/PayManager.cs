@@ -143,7 +143,7 @@ namespace MelreTix
         public static void InitializeDefaultUIActions()
         {
             // 添加默认的权限说明界面
-            ShowBuyDescriptionAction += () => new BuyDescriptionView().ShowDialog();
+            ShowBuyDescriptionAction ??= () => new BuyDescriptionView().ShowDialog();
         }
         #endregion
 
@@ -389,11 +389,10 @@ namespace MelreTix
             // For example, "fr" or "fr-FR" gives "fr-FR", while "en-GB" or "zh-TW" matches nothing
             // and yields null.
             languageName = languages.FirstOrDefault(name => name.Contains(languageName));
-            // The flag is set when no entry matched, and that case falls back to loading zh-CN
-            // below.
-            LanguageIsChinese = string.IsNullOrEmpty(languageName);
+            // The flag is set only for zh-CN. When no entry matched, zh-CN is loaded below.
+            LanguageIsChinese = languageName == "zh-CN";
 
-            if (LanguageIsChinese)
+            if (string.IsNullOrEmpty(languageName))
                 languageName = "zh-CN";
 
             // Load language
@@ -465,11 +464,23 @@ namespace MelreTix
                     {
                         // The response's data field, rendered as a string, becomes
                         // CurrentUser.UserID.
-                        CurrentUser.UserID = JObject.Parse(result)["data"].ToString();
-                        return true;
+                        JToken data = null;
+                        try
+                        {
+                            data = JObject.Parse(result)["data"];
+                        }
+                        catch (JsonReaderException)
+                        {
+                        }
+                        if (data != null)
+                        {
+                            CurrentUser.UserID = data.ToString();
+                            return true;
+                        }
                     }
-                    // A failed post or empty body returns false, but the token already stored by
-                    // the callback stays in CurrentUser.
+                    // A failed post, an empty body, a body that is not JSON or one without data
+                    // returns false, but the token already stored by the callback stays in
+                    // CurrentUser.
                     return false;
                 }
             }

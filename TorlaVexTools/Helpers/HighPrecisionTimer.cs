@@ -28,6 +28,12 @@ namespace TorlaVexTools.Helpers
             timer.Start();
         }
 
+        public void Stop()
+        {
+            timer.Stop();
+            stopwatch.Stop();
+        }
+
         /// <summary>
         /// The time still remaining, never below zero.
         /// </summary>

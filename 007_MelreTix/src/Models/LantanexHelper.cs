@@ -74,10 +74,10 @@ namespace MelreTix.Models
 					// only means a body arrived, and that body still has to pass IsResultOK.
 					if (webClient.Post(GetUserInfoUrl, jsonStr, out string result, out Exception ex))
 					{
-						if (IsResultOK(result))
+						// A body without a data object is rejected like any other failed answer.
+						if (IsResultOK(result) && JObject.Parse(result)["data"] is JObject userData)
 						{
-							var userStr = JObject.Parse(result)["data"].ToString();
-                            var userInfo = JsonConvert.DeserializeObject<LantanexUserInfo>(userStr);
+                            var userInfo = userData.ToObject<LantanexUserInfo>();
                             // The server's userId becomes the display name both here and in
                             // CommonHelper.CurrentUserName. UserID itself keeps the saved login
                             // id.
@@ -214,9 +214,8 @@ namespace MelreTix.Models
                             }
                         }
 
-                        // Sorts by OriginalPrice, highest first. The difference is cast to int, so
-                        // prices less than one unit apart compare as equal.
-                        products.Sort((p1, p2) => (int)(p2.OriginalPrice - p1.OriginalPrice));
+                        // Sorts by OriginalPrice, highest first.
+                        products.Sort((p1, p2) => p2.OriginalPrice.CompareTo(p1.OriginalPrice));
                         return products;
                     }
                     // Reached when the server rejects the request. On a transport failure, the
@@ -261,7 +260,7 @@ namespace MelreTix.Models
 					//支持联想数字钱包
 					string channelSuffix = OrderHelper.GetChannelSuffix();
 					LyHelper.LYSDKGetToken();
-					var client = new HttpWebClient();
+					using var client = new HttpWebClient();
 					// partnerOrder is the local time to the millisecond (17 digits) followed by a
 					// random number from 1000 to 9998, giving a 21-character id.
 					var createPaymentModel = new CreatePaymentModel
@@ -295,6 +294,8 @@ namespace MelreTix.Models
                             code_url = jsonObj2?["tradeUrl"]?.ToString()
 						};
 					}
+					PayManager.RaiseReportExcetionEvent(ex ?? new Exception(string.Join(Environment.NewLine,
+						new[] { "获取支付链接", CreatePaymentUrl, JsonConvert.SerializeObject(createPaymentModel), orderResult })));
 				}
 				else
 				{
@@ -468,16 +469,23 @@ namespace MelreTix.Models
 		/// <returns></returns>
 		internal static bool IsResultOK(string result)
 		{
-			// Empty or whitespace bodies fail. Any other body must parse as JSON; malformed text
-			// makes JObject.Parse throw.
+			// Empty or whitespace bodies fail, and so does a body that is not a JSON object.
 			if (string.IsNullOrWhiteSpace(result))
 				return false;
 			else
 			{
-				var jsonObj = JObject.Parse(result);
-				// A body with no "succ" text counts as success, e.g. {"data":[]} returns true.
+				JObject jsonObj;
+				try
+				{
+					jsonObj = JObject.Parse(result);
+				}
+				catch (JsonReaderException)
+				{
+					return false;
+				}
+				// A body with no top-level "succ" key counts as success, e.g. {"data":[]} returns true.
 				// Otherwise the top-level succ value decides, e.g. {"succ":false} returns false.
-				if (result.Contains("succ"))
+				if (jsonObj.ContainsKey("succ"))
 				{
 					return Convert.ToBoolean(jsonObj["succ"]);
 				}

@@ -38,11 +38,11 @@ namespace MelreTix.Models
         {
             try
             {
-                // Spins until no other call holds the Loading state, then claims it for this
-                // lookup.
+                // Waits, without holding the calling thread, until no other call holds the Loading
+                // state, then claims it for this lookup.
                 while (PayManager.CurrentUser.LoginStatus == LoginStatus.Loading)
                 {
-
+                    await Task.Delay(50);
                 }
                 PayManager.CurrentUser.LoginStatus = LoginStatus.Loading;
                 var users = (await User.FindAllAsync()).ToArray();
@@ -108,6 +108,8 @@ namespace MelreTix.Models
             }
             catch (Exception)
             {
+                // A failed lookup gives up the Loading state, so that later lookups do not wait forever.
+                PayManager.CurrentUser.LoginStatus = LoginStatus.Fail;
                 throw;
             }
         }
@@ -178,8 +180,8 @@ namespace MelreTix.Models
                         };
                         vips.Add(product);
                     }
-                    // Sorts by Price, descending, comparing the truncated integer difference.
-                    vips.Sort((p1, p2) => (int)(p2.Price - p1.Price));
+                    // Sorts by Price, descending.
+                    vips.Sort((p1, p2) => p2.Price.CompareTo(p1.Price));
                 }
 
                 #endregion
@@ -201,6 +203,11 @@ namespace MelreTix.Models
             try
             {
                 #region Payment //PayStatusVerified 用户支付成功后验证支付结果
+                var success = true;
+                if (storeContext == null) success = await MicrosoftHelper.GetUserInfoAsync();
+
+                if (!success) return false;
+
                 // The Store context is tied to the process main window. This gives the purchase
                 // dialog of a desktop app an owner window. The Process object is disposed
                 // afterwards.
@@ -210,12 +217,6 @@ namespace MelreTix.Models
                     WinRT.Interop.InitializeWithWindow.Initialize(MicrosoftHelper.storeContext, proc.MainWindowHandle);
                 }
                 finally { proc?.Dispose(); }
-
-
-                var success = true;
-                if (storeContext == null) success = await MicrosoftHelper.GetUserInfoAsync();
-
-                if (!success) return false;
 
                 // PayManager.SelectedVipProduct must be set before this call.
                 StorePurchaseResult purchaseResult = await storeContext.RequestPurchaseAsync(PayManager.SelectedVipProduct.ProductID);

@@ -54,7 +54,7 @@ namespace MelreTix.Models
         public static bool IsRunningAsUwp()
         {
             // Windows 7 及更早版本不支持UWP
-            if (Environment.OSVersion.Version <= new Version(6, 1))
+            if (Environment.OSVersion.Version < new Version(6, 2))
             {
                 return false;
             }
@@ -108,6 +108,8 @@ namespace MelreTix.Models
                             SHCreateLinks(IntPtr.Zero, dirPath, dataObject, 0x00000001, IntPtr.Zero);
                             Marshal.ReleaseComObject(dataObject);
                         }
+                        ILFree(pidlFolder);
+                        ILFree(apidl[0]);
                     }
 
                     // COM references are released in reverse order of creation, item before apps.

@@ -24,10 +24,10 @@ namespace MelreTix.Models
         public const string PayUrl = "https://pay.camoryapps.example/appPay/api/weixin/order/getQrCode";
 
         // 公众号登录接口
-        public const string OfficialAccountTicketUrl = "http://192.168.0.96:8099/appPay/wx/officialAccount/ticket";
+        public const string OfficialAccountTicketUrl = "https://pay.camoryapps.example/appPay/wx/officialAccount/ticket";
         
         // 轮询扫码状态返回openId
-        public const string OfficialAccountScanStatusUrl = "http://192.168.0.96:8099/appPay/wx/officialAccount/scanStatus";
+        public const string OfficialAccountScanStatusUrl = "https://pay.camoryapps.example/appPay/wx/officialAccount/scanStatus";
 
         // 根据ticket获取登录二维码
         public const string OfficialAccountLoginUrl = "https://mp.weixin.qq.com/cgi-bin/showqrcode?ticket={0}";

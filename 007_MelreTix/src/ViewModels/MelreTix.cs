@@ -109,6 +109,13 @@ namespace MelreTix.ViewModels
             if (UIVm.IsInDesignMode)
                 return;
 
+            // The shared purchase timer and the countdown let go of this view model when its window closes.
+            Window.Closed += (s, e) =>
+            {
+                _ChangePurchaseTimer.Tick -= ChangePurchaseTimer_Tick;
+                _hptimer.Stop();
+            };
+
             IsGoodsLoading = true;
 
             try

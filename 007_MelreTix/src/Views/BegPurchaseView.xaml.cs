@@ -3,6 +3,7 @@
  * during the discount period and hide when the countdown ends.
  */
 using MelreTix.Utils;
+using System;
 using System.Windows;
 
 namespace MelreTix.Views
@@ -15,7 +16,7 @@ namespace MelreTix.Views
 
             // Each tick checks isEnded before isPreferential, so an ended countdown always hides
             // them. The plain-price branch changes nothing, and remainTime goes unused.
-            CountdownHelper.CountdownTask += (isPreferential, isEnded, remainTime) =>
+            Action<bool, bool, TimeSpan> onCountdown = (isPreferential, isEnded, remainTime) =>
             {
                 //需要返回UI所在线程修改UI属性
                 if (isEnded)
@@ -41,6 +42,9 @@ namespace MelreTix.Views
                     //原价期
                 }
             };
+            CountdownHelper.CountdownTask += onCountdown;
+            // A closed window leaves the shared countdown.
+            Closed += (s, e) => CountdownHelper.CountdownTask -= onCountdown;
         }
     }
 }

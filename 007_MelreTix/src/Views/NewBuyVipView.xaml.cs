@@ -38,6 +38,8 @@ namespace MelreTix.Views
             InitializeComponent();
 
             // 初始化滚动控制器关联
+            // The list's template is applied here, so that its ScrollViewer exists before the window loads.
+            MyListBox.ApplyTemplate();
             _listScrollViewer = FindVisualChild<ScrollViewer>(MyListBox);
             if (_listScrollViewer != null)
             {
