@@ -94,7 +94,7 @@ namespace Windows.Win32
 
         /// <inheritdoc cref="RegisterSuspendResumeNotification(Foundation.HANDLE, UI.WindowsAndMessaging.REGISTER_NOTIFICATION_FLAGS)" />
         [global::System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
-        public static UnregisterPowerSettingNotificationSafeHandle RegisterSuspendResumeNotification(global::System.Runtime.InteropServices.SafeHandle hRecipient, global::Windows.Win32.UI.WindowsAndMessaging.REGISTER_NOTIFICATION_FLAGS Flags)
+        public static UnregisterSuspendResumeNotificationSafeHandle RegisterSuspendResumeNotification(global::System.Runtime.InteropServices.SafeHandle hRecipient, global::Windows.Win32.UI.WindowsAndMessaging.REGISTER_NOTIFICATION_FLAGS Flags)
         {
             bool hRecipientAddRef = false;
             try
@@ -108,7 +108,7 @@ namespace Windows.Win32
                 hRecipient.DangerousAddRef(ref hRecipientAddRef);
                 hRecipient__local = (global::Windows.Win32.Foundation.HANDLE)hRecipient.DangerousGetHandle();
                 global::Windows.Win32.System.Power.HPOWERNOTIFY __result = RegisterSuspendResumeNotification(hRecipient__local, Flags);
-                return new UnregisterPowerSettingNotificationSafeHandle((nint)__result, true);
+                return new UnregisterSuspendResumeNotificationSafeHandle((nint)__result, true);
             }
             finally
             {
@@ -544,7 +544,7 @@ namespace Windows.Win32
                 }
 
                 global::Windows.Win32.Foundation.HANDLE __result = SetClipboardData(uFormat, hMem__local);
-                return new global::Microsoft.Win32.SafeHandles.SafeFileHandle((nint)__result, true);
+                return new global::Microsoft.Win32.SafeHandles.SafeFileHandle((nint)__result, false);
             }
             finally
             {
@@ -745,7 +745,7 @@ namespace Windows.Win32
         public static CloseDesktopSafeHandle GetThreadDesktop_SafeHandle(uint dwThreadId)
         {
             global::Windows.Win32.System.StationsAndDesktops.HDESK __result = GetThreadDesktop(dwThreadId);
-            return new CloseDesktopSafeHandle((nint)__result, true);
+            return new CloseDesktopSafeHandle((nint)__result, false);
         }
 
         /// <inheritdoc cref="OpenWindowStation(Foundation.PCWSTR, Foundation.BOOL, uint)" />
@@ -791,7 +791,7 @@ namespace Windows.Win32
         public static CloseWindowStationSafeHandle GetProcessWindowStation_SafeHandle()
         {
             global::Windows.Win32.System.StationsAndDesktops.HWINSTA __result = GetProcessWindowStation();
-            return new CloseWindowStationSafeHandle((nint)__result, true);
+            return new CloseWindowStationSafeHandle((nint)__result, false);
         }
 
         /// <inheritdoc cref="GetUserObjectInformation(Foundation.HANDLE, System.StationsAndDesktops.USER_OBJECT_INFORMATION_INDEX, void*, uint, uint*)" />

@@ -451,8 +451,9 @@ public static unsafe partial class Api
     {
         Windows.Win32.UI.Input.KeyboardAndMouse.HKL phList;
 
-        int result = GetKeyboardLayoutList(nBuff, &phList);
-        lpList = new UnloadKeyboardLayoutSafeHandle((nint)phList, true);
+        // phList holds one handle, so the system is asked for one at most.
+        int result = GetKeyboardLayoutList(nBuff > 1 ? 1 : nBuff, &phList);
+        lpList = new UnloadKeyboardLayoutSafeHandle((nint)phList, false);
 
         return result;
     }
@@ -461,7 +462,7 @@ public static unsafe partial class Api
     public static UnloadKeyboardLayoutSafeHandle GetKeyboardLayout_SafeHandle(uint idThread)
     {
         Windows.Win32.UI.Input.KeyboardAndMouse.HKL result = GetKeyboardLayout(idThread);
-        return new UnloadKeyboardLayoutSafeHandle((nint)result, true);
+        return new UnloadKeyboardLayoutSafeHandle((nint)result, false);
     }
 
     [global::System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
