@@ -90,16 +90,16 @@ namespace Torlavex.AppBase.Account
         /// <summary>
         /// 尝试使用联想设备进行登录
         /// </summary>
-        public static Task<bool> TryLoginWithLenovoDeviceAsync(this IAccountManager accountManager, Window parentWindow = null)
+        public static async Task<bool> TryLoginWithLenovoDeviceAsync(this IAccountManager accountManager, Window parentWindow = null)
         {
             try
             {
-                return accountManager.LoginWithLenovoDeviceAsync(parentWindow);
+                return await accountManager.LoginWithLenovoDeviceAsync(parentWindow);
             }
             catch (Exception e)
             {
                 TorlavexDev.Logger.Error(e);
-                return Task.FromResult(false);
+                return false;
             }
         }
 
@@ -133,16 +133,16 @@ namespace Torlavex.AppBase.Account
         /// <summary>
         /// 尝试使用缓存或者使用联想设备进行登录
         /// </summary>
-        public static Task<bool> TryAutoLoginWithCacheOrLenovoDeviceAsync(this IAccountManager accountManager)
+        public static async Task<bool> TryAutoLoginWithCacheOrLenovoDeviceAsync(this IAccountManager accountManager)
         {
             try
             {
-                return accountManager.AutoLoginWithCacheOrLenovoDeviceAsync();
+                return await accountManager.AutoLoginWithCacheOrLenovoDeviceAsync();
             }
             catch (Exception e)
             {
                 TorlavexDev.Logger.Error(e);
-                return Task.FromResult(false);
+                return false;
             }
         }
 
