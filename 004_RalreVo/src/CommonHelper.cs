@@ -81,7 +81,8 @@ namespace RalreVo
                     }
                 }
             }
-            CurrentPackage.DisplayNames = PackageHelper.GetAppInfoDicFromTable("DisplayName", appName);
+            if (CurrentPackage != null)
+                CurrentPackage.DisplayNames = PackageHelper.GetAppInfoDicFromTable("DisplayName", appName);
         }
 
         public static void SwitchLanguage(string languageName)

@@ -55,7 +55,10 @@ namespace RalreVo.Controls
                             sb.Append(item);
                     }
                 }
+                // The caret keeps its place after the kept text instead of going back to the start.
+                var caret = CaretIndex - (c.Length - sb.Length);
                 Text = sb.ToString();
+                CaretIndex = caret > 0 ? caret : 0;
             }
         }
     }
