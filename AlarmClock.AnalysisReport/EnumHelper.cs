@@ -5,27 +5,25 @@ namespace AlarmClock.AnalysisReport
 {
     public static class EnumHelper
     {
-        public static string GetOperateClockSuffix(this OperateClockEnum dataServices)
+        public static string GetOperateClockSuffix(this OperateClockEnum operateClock)
         {
-            var attribute = typeof(OperateClockEnum).GetMember(dataServices.ToString()).FirstOrDefault()
+            var attribute = typeof(OperateClockEnum).GetMember(operateClock.ToString()).FirstOrDefault()
                 .GetCustomAttributes(typeof(PaymentSuffixAttribute), false);
 
             if (attribute != null && attribute.Length > 0)
             {
-                var suffix = attribute[0] as PaymentSuffixAttribute;
-                if (suffix is PaymentSuffixAttribute) return suffix.Value;
+                if (attribute[0] is PaymentSuffixAttribute suffix) return suffix.Value;
             }
             return null;
         }
-        public static string GetSettingEnumSuffix(this SettingEnum dataServices)
+        public static string GetSettingEnumSuffix(this SettingEnum setting)
         {
-            var attribute = typeof(SettingEnum).GetMember(dataServices.ToString()).FirstOrDefault()
+            var attribute = typeof(SettingEnum).GetMember(setting.ToString()).FirstOrDefault()
                 .GetCustomAttributes(typeof(PaymentSuffixAttribute), false);
 
             if (attribute != null && attribute.Length > 0)
             {
-                var suffix = attribute[0] as PaymentSuffixAttribute;
-                if (suffix is PaymentSuffixAttribute) return suffix.Value;
+                if (attribute[0] is PaymentSuffixAttribute suffix) return suffix.Value;
             }
             return null;
         }
