@@ -12,8 +12,7 @@ namespace Torlavex.AppBase
 
         public override async Task<User> UpdateUserAsync(User user)
         {
-            var msUser = await LoginAsync();
-            return msUser;
+            return await LoginAsync();
         }
 
         public override Task LogoutAsync()

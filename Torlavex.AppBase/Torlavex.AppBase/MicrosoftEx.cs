@@ -27,7 +27,7 @@ namespace Torlavex.AppBase
 
         public static void RegisterMicrosoftPay(this IPaymentManager paymentManager)
         {
-            paymentManager.RegisterWindowPay(PayType.微软, new Torlavex.AppBase.Microsoft.MicrosoftPay());
+            paymentManager.RegisterWindowPay(PayType.微软, new MicrosoftPay());
             paymentManager.SetGoodsSourceFromPayType(PayType.微软);
         }
 
