@@ -72,9 +72,9 @@ namespace RalreVo
                                 // Keys that are not PackageChannel names are skipped. Each value
                                 // is a comma list, so "a,b" becomes two IDs, and a null value
                                 // stays null.
-                                if (Enum.TryParse<PackageChannel>(kv.Key, out var channel_))
+                                if (Enum.TryParse<PackageChannel>(kv.Key, out var priceChannel))
                                 {
-                                    CurrentPackage.VipPriceIDDic.Add(channel_, kv.Value?.Split(','));
+                                    CurrentPackage.VipPriceIDDic.Add(priceChannel, kv.Value?.Split(','));
                                 }
                             }
                         }

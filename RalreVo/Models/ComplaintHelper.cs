@@ -60,7 +60,7 @@ namespace RalreVo.Models
                             // whose FilePath is null.
                             if (File.Exists(info.FilePath))
                             {
-                                writer.Write(Encoding.UTF8.GetBytes("--WebKitFormBoundaryVFAV6iACjwkGHYYK\r\n"));
+                                writer.Write(Encoding.UTF8.GetBytes("--" + Boundary + "\r\n"));
                                 string fileName = Path.GetFileName(info.FilePath);
                                 writer.Write(Encoding.UTF8.GetBytes("Content-Disposition: form-data; name=\"file\"; filename=\"" + fileName + "\""));
                                 writer.Write(Encoding.UTF8.GetBytes("\r\n\r\n"));
@@ -69,13 +69,13 @@ namespace RalreVo.Models
                             }
                         }
                         // The closing delimiter ends with "--", and its boundary text must match
-                        // both Boundary and the one given in the Content-Type header.
-                        writer.Write(Encoding.UTF8.GetBytes("--WebKitFormBoundaryVFAV6iACjwkGHYYK--\r\n"));
+                        // the one given in the Content-Type header.
+                        writer.Write(Encoding.UTF8.GetBytes("--" + Boundary + "--\r\n"));
                         writer.Flush();
 
                         using (var client = new HttpWebClient())
                         {
-                            client.Headers[System.Net.HttpRequestHeader.ContentType] = "multipart/form-data;boundary=WebKitFormBoundaryVFAV6iACjwkGHYYK";
+                            client.Headers[System.Net.HttpRequestHeader.ContentType] = "multipart/form-data;boundary=" + Boundary;
                             client.Headers[System.Net.HttpRequestHeader.KeepAlive] = "true";
                             client.Headers[System.Net.HttpRequestHeader.Accept] = "*/*";
                             var buffer = client.UploadData(ComplaintsUrl, ms.ToArray());

@@ -21,10 +21,10 @@ namespace RalreVo.Models
         {
             if (string.IsNullOrWhiteSpace(url))
                 return;
-            using (var proces = new Process())
+            using (var process = new Process())
             {
-                proces.StartInfo = new ProcessStartInfo(url) { UseShellExecute = true };
-                proces.Start();
+                process.StartInfo = new ProcessStartInfo(url) { UseShellExecute = true };
+                process.Start();
             }
         }
         public static void OpenProtocol()
@@ -45,11 +45,11 @@ namespace RalreVo.Models
         }
         public static void OpenOfficialEmail()
         {
-            OpenUrl("mailto:windows-support@vendor.example");
+            OpenUrl("mailto:" + OfficialEmail);
         }
         public static void OpenDeveloperPage()
         {
-            OpenUrl("ms-windows-store://publisher/?name=Example Studio Inc");
+            OpenUrl("ms-windows-store://publisher/?name=" + DeveloperName);
         }
         public static readonly string CurrentVersion = Application.ProductVersion;
         public static readonly DateTime FirstInstallTime = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).CreationTime;
@@ -76,17 +76,17 @@ namespace RalreVo.Models
             {
                 using (var algorithm = SHA1.Create())
                 {
-                    var policybytes = webClient.DownloadData(CommonHelper.CurrentPackage.PolicyUrl);
-                    var protoclbytes = webClient.DownloadData(CommonHelper.CurrentPackage.ProtocolUrl);
-                    var newPolicyHash = BitConverter.ToString(algorithm.ComputeHash(policybytes));
-                    var newProtocolHash = BitConverter.ToString(algorithm.ComputeHash(protoclbytes));
-                    var proValues = (lastPolicyHash == newPolicyHash && lastProtocolHash == newProtocolHash);
-                    if (!proValues)
+                    var policyBytes = webClient.DownloadData(CommonHelper.CurrentPackage.PolicyUrl);
+                    var protocolBytes = webClient.DownloadData(CommonHelper.CurrentPackage.ProtocolUrl);
+                    var newPolicyHash = BitConverter.ToString(algorithm.ComputeHash(policyBytes));
+                    var newProtocolHash = BitConverter.ToString(algorithm.ComputeHash(protocolBytes));
+                    var notChanged = (lastPolicyHash == newPolicyHash && lastProtocolHash == newProtocolHash);
+                    if (!notChanged)
                         Settings.Default.AgreeProtocolAndPolicy = false;
                     Settings.Default.PolicyHash = newPolicyHash;
                     Settings.Default.ProtocolHash = newProtocolHash;
                     Settings.Default.Save();
-                    return proValues;
+                    return notChanged;
                 }
             }
         }

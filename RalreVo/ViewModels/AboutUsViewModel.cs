@@ -58,7 +58,7 @@ namespace RalreVo.ViewModels
             ShowComplaintCommoand = new RelayCommand(CommonHelper.ShowComplaintView);
         }
 
-        private void LoadProductsAsync()
+        private void LoadProducts()
         {
             // This returns early after the first load. A second About page reuses the same
             // collection and does not query again.
@@ -107,7 +107,7 @@ namespace RalreVo.ViewModels
         {
             base.Loaded(sender, e);
 
-            LoadProductsAsync();
+            LoadProducts();
         }
     }
 }
