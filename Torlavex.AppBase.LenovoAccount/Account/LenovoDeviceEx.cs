@@ -111,13 +111,13 @@ namespace Torlavex.AppBase.Account
             accountManager.LoginStateChanged -= AccountManager_LoginStateChanged;
             accountManager.LoginStateChanged += AccountManager_LoginStateChanged;
 
-            bool r = await accountManager.LoginByCacheAsync();
-            if (!r)
+            bool loggedIn = await accountManager.LoginByCacheAsync();
+            if (!loggedIn)
             {
                 return await accountManager.LoginWithLenovoDeviceAsync();
             }
 
-            return r;
+            return loggedIn;
         }
 
         private static async void AccountManager_LoginStateChanged(object sender, EventArgs e)
@@ -171,7 +171,7 @@ namespace Torlavex.AppBase.Account
             User deviceUser = null;
             try
             {
-                deviceUser = Task.Run(async () => { return await accountManager.GetLenovoDeviceUserInfoAsync(); }).Result;
+                deviceUser = Task.Run(() => accountManager.GetLenovoDeviceUserInfoAsync()).Result;
             }
             catch (Exception exp)
             {

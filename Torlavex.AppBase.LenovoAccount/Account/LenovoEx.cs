@@ -88,17 +88,15 @@ namespace Torlavex.AppBase.Account
             }
 
             //查询是否可以同步
-            bool queryResult = await accountManager.QueryLenovoDeviceVipSyncStateAsync();
-            if (queryResult)
+            if (await accountManager.QueryLenovoDeviceVipSyncStateAsync())
             {
                 throw new VipSyncException($"Your device has been bound to Lenovo account.");
             }
 
             //向服务器申请
-            string lenovoId = accountManager.User.LoginId;
             var result = await ServerApiHelper.LenovoVipSyncAsync(new LenovoVipSyncParams
             {
-                LenovoId = lenovoId,
+                LenovoId = accountManager.User.LoginId,
                 AccessToken = deviceUser.Token,
             }, AppManager.Current.ServerAppConfig);
             if (!result.IsOk)
@@ -142,8 +140,7 @@ namespace Torlavex.AppBase.Account
         {
             LenovoStoreRatingOptions options = new LenovoStoreRatingOptions();
             initFunc(options);
-            var rating = new LenovoStoreRating(options);
-            appManager.RegisterRating(rating);
+            appManager.RegisterRating(new LenovoStoreRating(options));
         }
     }
 }
