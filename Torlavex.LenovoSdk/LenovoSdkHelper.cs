@@ -734,7 +734,6 @@ namespace Torlavex.LenovoSdk
 
             ProcessDistributionParams(@params);
 
-            var paramsJson = @params.ToJson();
             int ret;
             try
             {
@@ -792,11 +791,11 @@ namespace Torlavex.LenovoSdk
                 info.AppId = s_config.AppId.ToString();
                 info.MchId = s_config.MchId.ToString();
                 info.Key = s_config.Key;
-                string DeviceID = "";
-                LastResultCode = Native.LenovoSdkWrapper.LYSDK_GetDeviceID(info.ToJson(), ref DeviceID);
+                string deviceId = "";
+                LastResultCode = Native.LenovoSdkWrapper.LYSDK_GetDeviceID(info.ToJson(), ref deviceId);
 
-                _cacheDeviceId = DeviceID;
-                return DeviceID;
+                _cacheDeviceId = deviceId;
+                return deviceId;
             }
         }
     }
