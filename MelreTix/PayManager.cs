@@ -431,10 +431,10 @@ namespace MelreTix
                 //调用微教育登陆接口
                 LoginParamInfo paramInfo = new LoginParamInfo();
 
-                string Json = JsonConvert.SerializeObject(paramInfo);
+                string loginJson = JsonConvert.SerializeObject(paramInfo);
                 // The callback stores the token in CurrentUser as a side effect and returns true.
                 // Continuing below needs both status 0 and a non-empty token.
-                int statusCode = LYSDKLogin(Json, (token) =>
+                int statusCode = LYSDKLogin(loginJson, (token) =>
                 {
                     CurrentUser.AccessToken = token;
                     return true;
@@ -448,11 +448,11 @@ namespace MelreTix
                     http.Headers.Add("realm", "pcapp.lenovomm.com");
                     LYBaseInfo para = new LYBaseInfo();
 
-                    string postdata1 = JsonConvert.SerializeObject(para);
+                    string unsignedPostdata = JsonConvert.SerializeObject(para);
                     // Round-tripping LYBaseInfo through JSON turns its serialized properties into
                     // a key-sorted string map, which is the form the signer takes.
                     SortedDictionary<string, string> parameters =
-                        JsonConvert.DeserializeObject<SortedDictionary<string, string>>(postdata1);
+                        JsonConvert.DeserializeObject<SortedDictionary<string, string>>(unsignedPostdata);
 
                     // The signature is computed before sign is assigned. The object is then
                     // serialized again so the posted body carries it.

@@ -133,11 +133,11 @@ namespace MelreTix.Models
                     if (IsResultOK(priceResult))
                     {
                         List<VipProduct> products = new List<VipProduct>();
-                        var jsonObj = JObject.Parse(priceResult)["data"].ToString();
+                        var dataJson = JObject.Parse(priceResult)["data"].ToString();
 
                         // Each VipProductInfo becomes a VipProduct. buyCount is cast straight to
                         // VipType, so the server's counts must match the enum's numeric values.
-                        List<VipProductInfo> infos = JsonConvert.DeserializeObject<List<VipProductInfo>>(jsonObj);
+                        List<VipProductInfo> infos = JsonConvert.DeserializeObject<List<VipProductInfo>>(dataJson);
                         foreach (var item in infos)
                         {
                             VipProduct newProduct = new VipProduct()
@@ -281,17 +281,17 @@ namespace MelreTix.Models
 
 					// This body is serialized without NullValueHandling.Ignore, so unset string
 					// fields are sent as null.
-					var responseMsg = client.Post(CreatePaymentUrl, JsonConvert.SerializeObject(createPaymentModel), out string orderResult, out Exception ex);
-					if (responseMsg && IsResultOK(orderResult))
+					var posted = client.Post(CreatePaymentUrl, JsonConvert.SerializeObject(createPaymentModel), out string orderResult, out Exception ex);
+					if (posted && IsResultOK(orderResult))
 					{
 						// tradeNo and tradeUrl are read from data into out_trade_no and code_url.
 						// A missing data member or key leaves the field null instead of throwing.
 						var jsonObj = JObject.Parse(orderResult);
-                        var jsonObj2 = jsonObj["data"];
+                        var data = jsonObj["data"];
 						return new PayUrlInfo()
 						{
-						    out_trade_no = jsonObj2?["tradeNo"]?.ToString(),
-                            code_url = jsonObj2?["tradeUrl"]?.ToString()
+						    out_trade_no = data?["tradeNo"]?.ToString(),
+                            code_url = data?["tradeUrl"]?.ToString()
 						};
 					}
 					PayManager.RaiseReportExcetionEvent(ex ?? new Exception(string.Join(Environment.NewLine,

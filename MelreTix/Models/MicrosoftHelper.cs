@@ -144,15 +144,15 @@ namespace MelreTix.Models
                         // Follows the first display SKU availability and its first availability
                         // down to the numeric ListPrice in the Store JSON.
                         var obj = Windows.Data.Json.JsonObject.Parse(curProduct.ExtendedJsonData);
-                        var DisplaySkuAvailabilitiesObj = obj["DisplaySkuAvailabilities"].GetArray()[0].GetObject();
-                        var AvailabilitiesObj = DisplaySkuAvailabilitiesObj["Availabilities"].GetArray()[0].GetObject(); ;
-                        var OrderManagementDataObj = AvailabilitiesObj["OrderManagementData"].GetObject();
-                        var PriceObj = OrderManagementDataObj["Price"].GetObject();
-                        double orginalPrice = PriceObj["ListPrice"].GetNumber();
+                        var displaySkuAvailabilitiesObj = obj["DisplaySkuAvailabilities"].GetArray()[0].GetObject();
+                        var availabilitiesObj = displaySkuAvailabilitiesObj["Availabilities"].GetArray()[0].GetObject();
+                        var orderManagementDataObj = availabilitiesObj["OrderManagementData"].GetObject();
+                        var priceObj = orderManagementDataObj["Price"].GetObject();
+                        double originalPrice = priceObj["ListPrice"].GetNumber();
 
-                        var skuObj = DisplaySkuAvailabilitiesObj["Sku"].GetObject();
+                        var skuObj = displaySkuAvailabilitiesObj["Sku"].GetObject();
 
-                        VipType viptype = VipType.None;
+                        VipType vipType = VipType.None;
                         // A non-null RecurrencePolicy marks a subscription. Its Duration.UnitType
                         // string is parsed case-sensitively into VipType. An unmatched name leaves
                         // the default VipType value.
@@ -162,21 +162,21 @@ namespace MelreTix.Models
                             var recurrencePolicyObj = skuObj["RecurrencePolicy"].GetObject();
                             var durationObj = recurrencePolicyObj["Duration"].GetObject();
                                 string durationUnitType = durationObj["UnitType"].GetString();
-                                Enum.TryParse(durationUnitType, out viptype);
+                                Enum.TryParse(durationUnitType, out vipType);
                         }
-                        else viptype = VipType.Permanent; //用户没有重复购买策略，永久
+                        else vipType = VipType.Permanent; //用户没有重复购买策略，永久
 
                         // OriginalPrice takes the JSON list price. Both display prices take the
                         // Store's current formatted price.
                         var product = new VipProduct()
                         {
-                            OriginalPrice = orginalPrice,
+                            OriginalPrice = originalPrice,
                             DisplayOriginalPrice = curProduct.Price.FormattedPrice,
                             DisplayPrice = curProduct.Price.FormattedPrice,
                             Unit = curProduct.Price.CurrencyCode,
                             ProductTitle = curProduct.Title,
                             ProductID = curProduct.StoreId,
-                            VipType = viptype
+                            VipType = vipType
                         };
                         vips.Add(product);
                     }

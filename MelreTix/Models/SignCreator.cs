@@ -15,16 +15,16 @@ namespace MelreTix.Models
         {
             using (var md5 = new MD5CryptoServiceProvider())
             {
-                var str1 = $"noncestr={noncestr}&timestamp={timestamp}&key={CommonHelper.CurrentPackage.LantanexAuthKey}";
-                var buffer1 = Encoding.UTF8.GetBytes(str1);
-                var buffer2 = md5.ComputeHash(buffer1, 0, buffer1.Length);
+                var signSource = $"noncestr={noncestr}&timestamp={timestamp}&key={CommonHelper.CurrentPackage.LantanexAuthKey}";
+                var sourceBytes = Encoding.UTF8.GetBytes(signSource);
+                var hash = md5.ComputeHash(sourceBytes, 0, sourceBytes.Length);
                 md5.Clear();
-                var str2 = string.Empty;
+                var sign = string.Empty;
                 // Each byte becomes two lowercase hex digits, so 10 gives 0a; the 16 hash bytes
                 // give exactly 32 characters, which are then uppercased.
-                Array.ForEach(buffer2, b => str2 += Convert.ToString(b, 16).PadLeft(2, '0'));
-                str2 = str2.PadLeft(32, '0').ToUpper();
-                return str2;
+                Array.ForEach(hash, b => sign += Convert.ToString(b, 16).PadLeft(2, '0'));
+                sign = sign.PadLeft(32, '0').ToUpper();
+                return sign;
             }
         }
     }

@@ -144,8 +144,7 @@ namespace MelreTix.ViewModels
         }
         private async Task<GoodsInfo[]> LoadGoods()
         {
-            var goods = await AppManager.Current.Payment.GetGoodsByIdsAsync(AccountConfig.GetGoodsID());
-            return goods;
+            return await AppManager.Current.Payment.GetGoodsByIdsAsync(AccountConfig.GetGoodsID());
         }
         public void CreateComment()
         {
@@ -202,10 +201,10 @@ namespace MelreTix.ViewModels
 
         private void ChangePurchaseTimer_Tick(object sender, EventArgs e)
         {
-            int ChangeMinutes = random.Next(1, 10);
-            int ChangeUserName = random.Next(0, 10);
-            PurchaseVipTip =  purchaseVipUserName[ChangeUserName] + $" {ChangeMinutes}分钟前购买了年度VIP";
-            PurchaseVipImg = BitmapConverter.GetBitImageSource("pack://application:,,,/MelreTix;component/Resources/HeadImg/头像" + $"{ChangeUserName + 1}" + ".png");
+            int minutes = random.Next(1, 10);
+            int userIndex = random.Next(0, 10);
+            PurchaseVipTip =  purchaseVipUserName[userIndex] + $" {minutes}分钟前购买了年度VIP";
+            PurchaseVipImg = BitmapConverter.GetBitImageSource("pack://application:,,,/MelreTix;component/Resources/HeadImg/头像" + $"{userIndex + 1}" + ".png");
             OnPropertyChanged("PurchaseVipTip");
         }
     }

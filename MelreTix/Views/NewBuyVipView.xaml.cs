@@ -39,27 +39,23 @@ namespace MelreTix.Views
 
             // 初始化滚动控制器关联
             // The list's template is applied here, so that its ScrollViewer exists before the window loads.
-            MyListBox.ApplyTemplate();
-            _listScrollViewer = FindVisualChild<ScrollViewer>(MyListBox);
+            PlanListBox.ApplyTemplate();
+            _listScrollViewer = FindVisualChild<ScrollViewer>(PlanListBox);
             if (_listScrollViewer != null)
             {
-                // 禁用平滑滚动
-                _listScrollViewer.PanningMode = PanningMode.VerticalOnly;
-                _listScrollViewer.IsDeferredScrollingEnabled = true;
-
-                // 禁用默认滚动行为
+                // 禁用平滑滚动，禁用默认滚动行为
                 _listScrollViewer.PanningMode = PanningMode.VerticalOnly;
                 _listScrollViewer.IsDeferredScrollingEnabled = true;
 
                 // 计算容器高度（根据实际模板设置）
-                var itemContainer = MyListBox.ItemContainerGenerator.ContainerFromIndex(0) as FrameworkElement;
+                var itemContainer = PlanListBox.ItemContainerGenerator.ContainerFromIndex(0) as FrameworkElement;
                 // When index 0 has no container, the null propagates and 112 is kept; e.g. 100 + 6
                 // + 6 = 112.
                 ItemHeight = itemContainer?.ActualHeight + itemContainer?.Margin.Top + itemContainer?.Margin.Bottom ?? 112;
 
 
                 // 添加滚轮事件监听
-                MyListBox.PreviewMouseWheel += (s, e) =>
+                PlanListBox.PreviewMouseWheel += (s, e) =>
                 {
                     // 处理滚动逻辑
                     HandleCustomScrolling(e.Delta);

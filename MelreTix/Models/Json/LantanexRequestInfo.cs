@@ -169,16 +169,16 @@ namespace MelreTix.Models.Json
 			using MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
 			// For noncestr abc and timestamp 60, the hashed text is noncestr=abc&timestamp=60&key=
 			// followed by the package auth key.
-			string str = string.Format("noncestr={0}&timestamp={1}&key={2}", noncestr, timestamp, CommonHelper.CurrentPackage.LantanexAuthKey);
-			byte[] bytes = Encoding.UTF8.GetBytes(str);
-			byte[] result = md5.ComputeHash(bytes, 0, bytes.Length);
+			string signSource = string.Format("noncestr={0}&timestamp={1}&key={2}", noncestr, timestamp, CommonHelper.CurrentPackage.LantanexAuthKey);
+			byte[] bytes = Encoding.UTF8.GetBytes(signSource);
+			byte[] hash = md5.ComputeHash(bytes, 0, bytes.Length);
 			md5.Clear();
-			string str2 = string.Empty;
+			string signStr = string.Empty;
 			// Each byte becomes two lowercase hex digits, e.g. 10 becomes 0a. The resulting 32
 			// characters are then upper-cased.
-			Array.ForEach(result, (b) => str2 += Convert.ToString(b, 16).PadLeft(2, '0'));
-			str2 = str2.PadLeft(32, '0').ToUpper();
-			return str2;
+			Array.ForEach(hash, (b) => signStr += Convert.ToString(b, 16).PadLeft(2, '0'));
+			signStr = signStr.PadLeft(32, '0').ToUpper();
+			return signStr;
 		}
 	}
 }
