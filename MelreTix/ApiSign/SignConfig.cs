@@ -12,7 +12,6 @@ namespace MelreTix.ApiSign
         {
             SignConfig.appkey = "YOUR_APP_KEY";
             SignConfig.appsecret = "YOUR_APP_SECRET";
-            SignConfig.appsecret = "YOUR_APP_SECRET";
         }
 
         public static string AppKey

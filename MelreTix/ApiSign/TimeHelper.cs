@@ -59,7 +59,7 @@ namespace MelreTix.ApiSign
             // Any len other than 10 gives milliseconds, not only 13.
             if (len == 10)
             {
-                dtUnix = (int)dateTimeOffset.ToUnixTimeSeconds();
+                dtUnix = dateTimeOffset.ToUnixTimeSeconds();
             }
             else
             {
@@ -79,7 +79,7 @@ namespace MelreTix.ApiSign
             long dtUnix = 0;
             if (len == 10)
             {
-                dtUnix = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
+                dtUnix = DateTimeOffset.Now.ToUnixTimeSeconds();
             }
             else
             {

@@ -27,18 +27,18 @@ namespace MelreTix.Models
         /// stay referenced while native code may still call it, or it can be garbage-collected.
         /// </summary>
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-        public delegate bool LYSDKCallBack([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]string token);
+        public delegate bool LYSDKCallBack([MarshalAs(UnmanagedType.LPWStr)]string token);
 
-        [System.Runtime.InteropServices.DllImport("LYSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "LYSDKLogin")]
-        public static extern int LYSDKLogin([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] string msg, LYSDKCallBack lYSDKCall, bool isAutoLgoin = false);
+        [DllImport("LYSDK.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LYSDKLogin")]
+        public static extern int LYSDKLogin([MarshalAs(UnmanagedType.LPWStr)] string msg, LYSDKCallBack lYSDKCall, bool isAutoLgoin = false);
 
-        [System.Runtime.InteropServices.DllImport("LYSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "LYSDKLogout")]
+        [DllImport("LYSDK.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LYSDKLogout")]
         public static extern int LYSDKLogout();
 
-        [System.Runtime.InteropServices.DllImport("LYSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "LYSDKGetToken")]
+        [DllImport("LYSDK.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LYSDKGetToken")]
         public static extern int LYSDKGetToken();
 
-        [System.Runtime.InteropServices.DllImport("LYSDK.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "LYSDKGetLoginStatus")]
+        [DllImport("LYSDK.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LYSDKGetLoginStatus")]
         public static extern int LYSDKGetLoginStatus();
 
         public static string CreatePaymentUrl

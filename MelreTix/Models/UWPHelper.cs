@@ -81,13 +81,13 @@ namespace MelreTix.Models
         public static void CreateLink(string dirPath)
         {
             IntPtr apps;
-            if (SHGetKnownFolderItem(FOLDERID_AppsFolder, 0, IntPtr.Zero, IID_IShellItem, out apps) == 0)
+            if (SHGetKnownFolderItem(FOLDERID_AppsFolder, 0, IntPtr.Zero, IID_IShellItem, out apps) == S_OK)
             {
                 IntPtr item;
-                if (SHCreateItemFromRelativeName(apps, $"{Package.Current.Id.FamilyName}!App", IntPtr.Zero, IID_IShellItem, out item) == 0)
+                if (SHCreateItemFromRelativeName(apps, $"{Package.Current.Id.FamilyName}!App", IntPtr.Zero, IID_IShellItem, out item) == S_OK)
                 {
                     IntPtr link;
-                    if (SHGetIDListFromObject(item, out link) == 0)
+                    if (SHGetIDListFromObject(item, out link) == S_OK)
                     {
                         // Only the first slot is filled, and only one entry is passed because the
                         // count argument is 1.
@@ -103,7 +103,7 @@ namespace MelreTix.Models
                         ILFree(link);
 
                         IDataObject dataObject;
-                        if (SHCreateFileDataObject(pidlFolder, 1, apidl, null, out dataObject) == 0)
+                        if (SHCreateFileDataObject(pidlFolder, 1, apidl, null, out dataObject) == S_OK)
                         {
                             SHCreateLinks(IntPtr.Zero, dirPath, dataObject, 0x00000001, IntPtr.Zero);
                             Marshal.ReleaseComObject(dataObject);

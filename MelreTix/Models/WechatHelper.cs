@@ -50,7 +50,7 @@ namespace MelreTix.Models
                     // yields null, and no exception is raised for it.
                     if (jsonObj.ContainsKey("openid"))
                     {
-                        return JObject.Parse(result)["openid"]?.ToString();
+                        return jsonObj["openid"]?.ToString();
                     }
 				}
 				else

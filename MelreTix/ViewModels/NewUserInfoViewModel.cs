@@ -27,19 +27,19 @@ namespace MelreTix.ViewModels
         }
         private void OpenVipExecute()
         {
-            Torlavex.AppBase.AppManager.Current.Payment.OpenGoodsWindow(Application.Current.MainWindow, null);
+            AppManager.Current.Payment.OpenGoodsWindow(Application.Current.MainWindow, null);
         }
         private void RefershExecute()
         {
-            Torlavex.AppBase.AppManager.Current.Account.UpdateUserAsync();
+            AppManager.Current.Account.UpdateUserAsync();
         }
         private void LogoutExecute()
         {
-            Torlavex.AppBase.AppManager.Current.Account.LogoutAsync();
+            AppManager.Current.Account.LogoutAsync();
         }
         private void LoginExecute()
         {
-            Torlavex.AppBase.AppManager.Current.Account.LoginAsync(null);
+            AppManager.Current.Account.LoginAsync(null);
         }
         private void TrialVipExecute()
         {

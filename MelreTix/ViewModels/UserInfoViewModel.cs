@@ -56,8 +56,7 @@ namespace MelreTix.ViewModels
         {
             if (PayManager.CancelAccountFunc != null)
             {
-                var resp = PayManager.CancelAccountFunc.Invoke();
-                if (resp)
+                if (PayManager.CancelAccountFunc.Invoke())
                     LogOut();
             }
         }
