@@ -59,7 +59,7 @@ namespace MelreTix.ApiSign
             // Any len other than 10 gives milliseconds, not only 13.
             if (len == 10)
             {
-                dtUnix = dateTimeOffset.ToUnixTimeSeconds();
+                dtUnix = (int)dateTimeOffset.ToUnixTimeSeconds();
             }
             else
             {
@@ -79,7 +79,7 @@ namespace MelreTix.ApiSign
             long dtUnix = 0;
             if (len == 10)
             {
-                dtUnix = DateTimeOffset.Now.ToUnixTimeSeconds();
+                dtUnix = (int)DateTimeOffset.Now.ToUnixTimeSeconds();
             }
             else
             {
